@@ -46,6 +46,7 @@ public class Gorrila : MonoBehaviour {
 		mainAudioSource = camera.GetComponent<AudioSource>();
 		
 		moveJoystick = moveJoystickObject.GetComponent<JoyStick>();		
+		jumpButton.TouchDown_Click_Event += JumbButton_OnClick;
 		character = GetComponent<CharacterController>();
 		// A bit mask for OverlapSphere; if the layer is missing, NameToLayer gives -1 and the mask
 		// is wrong.

@@ -172,6 +172,7 @@ public class MainMenuScript : MonoBehaviour
 
     public void SendFeedbackMail()
     {
+        Application.OpenURL("mailto:feedback@example-studio.com?subject=Feedback");
     }
 
 

@@ -1,0 +1,4 @@
+public class GameConstants {
+
+	public const string remove_Ads_Preference_Tag = "remove_Ads";
+}

@@ -1,0 +1,13 @@
+using UnityEngine;
+
+public class Utils {
+
+	// Positions and sizes are laid out for an 800 x 480 screen.
+	public static float getX (float x) {
+		return x * Screen.width / 800f;
+	}
+
+	public static float getY (float y) {
+		return y * Screen.height / 480f;
+	}
+}
