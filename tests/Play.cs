@@ -19,6 +19,7 @@ public abstract class Play : IDisposable {
 		Time.timeScale = 1;
 		Application.platform = RuntimePlatform.LinuxPlayer;
 		Engine.Touches();
+		Engine.Pointer(Vector3.zero, false);
 	}
 
 	public void Dispose () { Console.SetOut(console); }
