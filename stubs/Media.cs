@@ -26,7 +26,7 @@ namespace UnityEngine {
 
 	public enum QueueMode { CompleteOthers, PlayNow }
 	public enum PlayMode { StopSameLayer, StopAll }
-	public enum WrapMode { Default, Once, Loop }
+	public enum WrapMode { Default, Loop }
 
 	public class AnimationState {
 		public WrapMode wrapMode;

@@ -16,7 +16,7 @@ namespace UnityEngine {
 		public static int width = 800, height = 480;
 	}
 
-	public enum TouchPhase { Began, Moved, Stationary, Ended, Canceled }
+	public enum TouchPhase { Began, Moved, Ended }
 	public enum KeyCode { Space, Escape }
 	public enum RuntimePlatform { LinuxPlayer, Android, IPhonePlayer }
 
