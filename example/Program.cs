@@ -77,12 +77,13 @@ public static class Program {
 	// Where a camera shows the object so that a ray from there hits it.
 	static bool OnScreen (string name, out Vector3 point) {
 		GameObject o = GameObject.Find(name);
-		foreach (Camera camera in Engine.Cameras()) {
-			point = camera.WorldToScreenPoint(o == null ? Vector3.zero : o.transform.position);
-			RaycastHit hit;
-			if (o != null && Physics.Raycast(camera.ScreenPointToRay(point), out hit) && hit.collider.gameObject == o)
-				return true;
-		}
+		if (o != null)
+			foreach (Camera camera in Engine.Cameras()) {
+				point = camera.WorldToScreenPoint(o.transform.position);
+				RaycastHit hit;
+				if (Physics.Raycast(camera.ScreenPointToRay(point), out hit) && hit.collider.gameObject == o)
+					return true;
+			}
 		point = Vector3.zero;
 		Console.WriteLine(name + " is not on screen");
 		return false;
