@@ -96,7 +96,8 @@ public static class Scenes {
 		Objectives objectives = Make("objectives", 0, hud, 0).AddComponent<Objectives>();
 		objectives.okButton = Button("okButton", 3, hud - 2, objectives.gameObject);
 		Slider slider = Make("healtheslider", -6, hud + 4, 0).AddComponent<Slider>();
-		slider.maxValue = slider.value = 100;
+		slider.maxValue = 100;
+		slider.value = 100;
 		game.healtheslider = slider.gameObject;
 		game.attackButton = Make("attackButton", 5, hud - 1.5f, 0);
 		game.BeetAnimationButton = Button("BeetAnimationButton", 5, hud - 3);

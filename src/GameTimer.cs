@@ -15,15 +15,15 @@ public class GameTimer : MonoBehaviour {
 
 	float offsetx;
 
-	public GameTimer()
+	void Awake()
 	{
 		texture_gameplay_timebar_clock = Resources.Load("GamePlay/timebar_clock", typeof(Texture2D)) as Texture2D;
 		texture_gameplay_timebar = Resources.Load("GamePlay/timebar", typeof(Texture2D)) as Texture2D;
 		texture_gameplay_timerbar_back = Resources.Load("GamePlay/timebar_back", typeof(Texture2D)) as Texture2D;
 
-		// Built in the constructor, so Resources.Load runs at construction time and the textures
+		// Built in Awake, as Unity allows no Resources.Load in a component's constructor; the textures
 		// must exist under Resources/GamePlay.
-		timebar_rect = new Rect(Utils.getX(525f), Utils.getY(25f), Utils.getX(texture_gameplay_timebar.width), Utils.getX(texture_gameplay_timebar.height));
+		timebar_rect = new Rect(Utils.getX(525f), Utils.getY(25f), Utils.getX(texture_gameplay_timebar.width), Utils.getY(texture_gameplay_timebar.height));
 																			
 	}	
 

@@ -78,9 +78,9 @@ public class HealthBar : MonoBehaviour {
             Application.LoadLevel("Game Over");
         }
 
-        // After the fourth animal, the cycle restarts at Wolf and the current target name is
-        // cleared.
-        if (i == 4)
+        // Once the fourth animal's prompt is cleared, the cycle restarts at Wolf and the target
+        // name is cleared.
+        if (i == 4 && !Health_Increasing_Animals_bool)
         {
             i = 0;
             Health_Increasing_Animals_name = string.Empty;

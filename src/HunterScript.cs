@@ -13,6 +13,7 @@ public class HunterScript : MonoBehaviour {
     public AudioSource fire;
     public int Hunter_Collision_Chek;
     public int Animation_Playing;
+    private bool Hunter_Attacking;
     public GameObject Blood;
     // Use this for initialization
     void Start ()
@@ -97,7 +98,7 @@ public class HunterScript : MonoBehaviour {
             {
                 for (int i = 0; i < hitColiders_Hunter.Length; i++)
                 {
-                    float distance_hunter = Vector3.Distance(hitColiders_Hunter[0].gameObject.transform.position, this.gameObject.transform.position);
+                    float distance_hunter = Vector3.Distance(hitColiders_Hunter[i].gameObject.transform.position, this.gameObject.transform.position);
 
                     if (distance_hunter < 10)
                     {
@@ -105,11 +106,12 @@ public class HunterScript : MonoBehaviour {
                         Hunter_Bool = true;
                         Constants.playerlife = true;
                         this.gameObject.transform.LookAt(Gorrila_Object.transform);
-                        // A new Hunter_Attack starts every frame the hunter is near, unless
-                        // Constants.AttackCheck is set.
-                        if (!Constants.AttackCheck)
+                        // Hunter_Attack starts once while the hunter is near, unless
+                        // Constants.AttackCheck is set, and runs until the gorilla is far.
+                        if (!Constants.AttackCheck && !Hunter_Attacking)
                         {
-                           StartCoroutine(Hunter_Attack());
+                           Hunter_Attacking = true;
+                           StartCoroutine("Hunter_Attack");
                         }
                     }
                     else if (distance_hunter > 10)
@@ -118,6 +120,7 @@ public class HunterScript : MonoBehaviour {
                         Constants.playerlife = false;
                         Debug.Log("Attack value" + Constants.AttackCheck);
                         StopCoroutine("Hunter_Attack");
+                        Hunter_Attacking = false;
                     }
                 }
             }
@@ -128,7 +131,7 @@ public class HunterScript : MonoBehaviour {
     void OnCollisionEnter(Collision collidingOne)
     {
         Debug.Log("ok");
-        if (collidingOne.collider.name.Equals("Rhino") && this.gameObject.tag == "hunt" && this.gameObject.tag == "Enemy")
+        if (collidingOne.collider.name.Equals("Rhino") && this.gameObject.tag == "hunt" && collidingOne.collider.tag == "Enemy")
         {
             Hunter_Collision_Chek = 1;
         }

@@ -44,7 +44,7 @@ public class LevelTime : MonoBehaviour {
                 hour = hour + (int)minutes + ":";
             }
 
-            hour = hour + (int)seconds;
+            hour = hour + ((int)seconds).ToString(minutes > 1 ? "00" : "0");
             textMesh.text = hour;
         }
 	}

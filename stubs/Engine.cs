@@ -21,6 +21,7 @@ namespace UnityEngine {
 		class Routine {
 			public MonoBehaviour owner;
 			public IEnumerator body;
+			public string name;
 			public double until;
 			public int after;
 		}
@@ -138,11 +139,12 @@ namespace UnityEngine {
 			}
 		}
 
-		internal static void StartCoroutine (MonoBehaviour owner, IEnumerator body) {
-			Routine r = new Routine { owner = owner, body = body };
+		internal static void StartCoroutine (MonoBehaviour owner, IEnumerator body, string name = null) {
+			Routine r = new Routine { owner = owner, body = body, name = name };
 			routines.Add(r);
 			Step(r);
 		}
+		internal static void StopCoroutine (MonoBehaviour owner, string name) { routines.RemoveAll(r => r.owner == owner && r.name == name); }
 
 		// Runs a coroutine to its next yield: null waits a frame, WaitForSeconds waits scaled seconds.
 		static void Step (Routine r) {

@@ -4,6 +4,7 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
+using System.Reflection;
 
 namespace UnityEngine {
 
@@ -111,8 +112,11 @@ namespace UnityEngine {
 
 	public class MonoBehaviour : Behaviour {
 		public void StartCoroutine (IEnumerator routine) { Engine.StartCoroutine(this, routine); }
-		// Unity stops by name only the coroutines that were started by name; the scripts start none so.
-		public void StopCoroutine (string methodName) { }
+		public void StartCoroutine (string methodName) {
+			Engine.StartCoroutine(this, (IEnumerator)GetType().GetMethod(methodName, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic).Invoke(this, null), methodName);
+		}
+		// Unity stops by name only the coroutines that were started by name.
+		public void StopCoroutine (string methodName) { Engine.StopCoroutine(this, methodName); }
 	}
 
 	public class Transform : Component {

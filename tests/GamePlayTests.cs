@@ -90,7 +90,7 @@ public class GamePlayTests : Play {
 		Start("GamePlay");
 		Do("click pauseButton", "wait 1");
 		Assert.False(Obj("pauseDialouge").activeSelf);
-		Assert.Equal("4:8", Obj("time").GetComponent<TextMesh>().text);
+		Assert.Equal("4:08", Obj("time").GetComponent<TextMesh>().text);
 		Do("click okButton", "click pauseButton");
 		Assert.True(Obj("pauseDialouge").activeSelf);
 		Assert.Contains("[ads] AdMob interstitial shown", Log);
@@ -164,9 +164,12 @@ public class GamePlayTests : Play {
 		Start("GamePlay");
 		Do("drag joyStick 0 100", "wait 10");
 		Assert.Equal("GamePlay", Application.loadedLevelName);
-		Do("wait 6");
+		Do("wait 3");
 		Assert.Contains("[anim] GorrilaObject: Death", Log);
 		Assert.Contains("[anim] Hunter: Fire_standing", Log);
+		// One attack runs while the hunter is near: 1 off the health slider every 2 seconds.
+		Assert.Equal(99f, Obj("healtheslider").GetComponent<UnityEngine.UI.Slider>().value);
+		Do("wait 3");
 		Assert.Equal("over", PlayerPrefs.GetString("GameOver"));
 		Assert.Equal("Game Over", Application.loadedLevelName);
 	}

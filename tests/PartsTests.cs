@@ -8,6 +8,7 @@ public class PartsTests : Play {
 	public void GameTimer_CountsUnpausedTime_TogglesOncePerDuration_AndDrainsItsBar () {
 		Start("no scene");
 		GameTimer timer = new GameObject("timer").AddComponent<GameTimer>();
+		Engine.Frame();
 		timer.SetTimeDuration(1);
 		timer.StartTime();
 		int toggles = 0;
@@ -35,6 +36,7 @@ public class PartsTests : Play {
 	public void GameTimer_IncrementPastNowOrDecrementBelowZero_Resets () {
 		Start("no scene");
 		GameTimer timer = new GameObject("timer").AddComponent<GameTimer>();
+		Engine.Frame();
 		timer.SetTimeDuration(10);
 		timer.StartTime();
 		Do("wait 3.5");
