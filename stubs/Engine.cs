@@ -126,11 +126,17 @@ namespace UnityEngine {
 			}
 		}
 
-		internal static void Send (Component c, string message) {
-			KeyValuePair<Type, string> key = new KeyValuePair<Type, string>(c.GetType(), message);
+		// The component's own parameterless method of that name, looked up once for its type.
+		static MethodInfo Method (Component c, string name) {
+			KeyValuePair<Type, string> key = new KeyValuePair<Type, string>(c.GetType(), name);
 			MethodInfo method;
 			if (!methods.TryGetValue(key, out method))
-				methods[key] = method = c.GetType().GetMethod(message, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, null, Type.EmptyTypes, null);
+				methods[key] = method = c.GetType().GetMethod(name, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, null, Type.EmptyTypes, null);
+			return method;
+		}
+
+		internal static void Send (Component c, string message) {
+			MethodInfo method = Method(c, message);
 			try {
 				if (method != null)
 					method.Invoke(c, null);
@@ -144,6 +150,7 @@ namespace UnityEngine {
 			routines.Add(r);
 			Step(r);
 		}
+		internal static void StartCoroutine (MonoBehaviour owner, string name) { StartCoroutine(owner, (IEnumerator)Method(owner, name).Invoke(owner, null), name); }
 		internal static void StopCoroutine (MonoBehaviour owner, string name) { routines.RemoveAll(r => r.owner == owner && r.name == name); }
 
 		// Runs a coroutine to its next yield: null waits a frame, WaitForSeconds waits scaled seconds.

@@ -4,7 +4,6 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
-using System.Reflection;
 
 namespace UnityEngine {
 
@@ -112,9 +111,7 @@ namespace UnityEngine {
 
 	public class MonoBehaviour : Behaviour {
 		public void StartCoroutine (IEnumerator routine) { Engine.StartCoroutine(this, routine); }
-		public void StartCoroutine (string methodName) {
-			Engine.StartCoroutine(this, (IEnumerator)GetType().GetMethod(methodName, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic).Invoke(this, null), methodName);
-		}
+		public void StartCoroutine (string methodName) { Engine.StartCoroutine(this, methodName); }
 		// Unity stops by name only the coroutines that were started by name.
 		public void StopCoroutine (string methodName) { Engine.StopCoroutine(this, methodName); }
 	}
