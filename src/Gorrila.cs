@@ -224,8 +224,8 @@ public class Gorrila : MonoBehaviour {
 	
 	public bool RayCastWater_Colision()
 	{
-		Vector3 whale_Water = new Vector3(transform.position.x , transform.position.y + 0.45f, transform.position.z);
-		if(Physics.Raycast(whale_Water, transform.TransformDirection(Vector3.down), out hit, 2.5f))
+		Vector3 Down_vector = new Vector3(transform.position.x , transform.position.y + 0.45f, transform.position.z);
+		if(Physics.Raycast(Down_vector, transform.TransformDirection(Vector3.down), out hit, 2.5f))
 		{
 			Debug.Log("ray hit object:" + hit.transform.name);
 			if(hit.transform.tag == "water")

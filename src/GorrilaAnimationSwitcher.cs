@@ -3,10 +3,10 @@ using UnityEngine;
 public class GorrilaAnimationSwitcher : MonoBehaviour {
 
 	public AnimationClip[] RandomAnimationNames;
-	private Gorrila goatScript;
+	private Gorrila gorrilaScript;
 	
 	void Start () {
-		goatScript = transform.GetComponent<Gorrila>();
+		gorrilaScript = transform.GetComponent<Gorrila>();
 	}
 	
 	public void onAnimationCompleteEvent(){

@@ -7,7 +7,7 @@ public class GorrilaCollisionScript : MonoBehaviour {
 	public GameObject scoreObject;
 	
 	private GameObject lastHitObject;
-	private Gorrila goatScript;
+	private Gorrila gorrilaScript;
 	public static int col_chek;
 	public bool Attack_Bool;
 	public GameObject blood;
@@ -30,8 +30,8 @@ public class GorrilaCollisionScript : MonoBehaviour {
 	
 	IEnumerator Blood_Creator(){
 		yield return new WaitForSeconds(0.07f);
-		GameObject blooood = (GameObject)Instantiate(blood, bulet_move_to.transform.position, bulet_move_to.transform.rotation);
-		Destroy(blooood, 0.7f);
+		GameObject bld = (GameObject)Instantiate(blood, bulet_move_to.transform.position, bulet_move_to.transform.rotation);
+		Destroy(bld, 0.7f);
 	}
 
 	IEnumerator Collision_Cam_Delay(){

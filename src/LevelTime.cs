@@ -32,20 +32,20 @@ public class LevelTime : MonoBehaviour {
             }
             calculateTimeValeus();
 
-            string hour = string.Empty;
+            string timeText = string.Empty;
             // hours and minutes are totals, not remainders. Example: 150 s gives minutes 2.5 and
             // seconds 30, shown as "2:30".
             if (hours > 1)
             {
-                hour = hour + (int)hours + ":";
+                timeText = timeText + (int)hours + ":";
             }
             if (minutes > 1)
             {
-                hour = hour + (int)minutes + ":";
+                timeText = timeText + (int)minutes + ":";
             }
 
-            hour = hour + ((int)seconds).ToString(minutes > 1 ? "00" : "0");
-            textMesh.text = hour;
+            timeText = timeText + ((int)seconds).ToString(minutes > 1 ? "00" : "0");
+            textMesh.text = timeText;
         }
 	}
 	
