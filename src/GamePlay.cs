@@ -192,8 +192,7 @@ public class GamePlay : MonoBehaviour {
 		// Unknown tags fall back to poles rather than failing.
 		CollisionObjectType collisionObjectType = CollisionObjectType.poles;
 		
-		string newTag = checkObject.transform.parent.tag;
-		switch(newTag)
+		switch(checkObject.transform.parent.tag)
 		{
 		case "Poles":
 			collisionObjectType = CollisionObjectType.poles;
@@ -255,9 +254,8 @@ public class GamePlay : MonoBehaviour {
 	{
 		// Matches on the exact object name and is case sensitive; an unlisted name returns null,
 		// so callers must check before playing.
-		string str_ = obj.transform.name;
 		AudioClip clip = null;
-		switch(str_)
+		switch(obj.transform.name)
 		{
 		case("Deer"):
 			clip = deerSound;			

@@ -98,8 +98,7 @@ public class JoyStick : MonoBehaviour
 	{
 		// Example: radius 3 with the knob 1.5 units right gives (0.5, 0, 0). Dragging is clamped,
 		// so the length never exceeds 1.
-		Vector3 pos = (transform.position - oldPosition) / radius * 1;
-		return pos;
+		return (transform.position - oldPosition) / radius;
 	}
 	
 	void OnMouseDownEvent(Vector2 touch)
