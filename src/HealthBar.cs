@@ -78,9 +78,9 @@ public class HealthBar : MonoBehaviour {
             Application.LoadLevel("Game Over");
         }
 
-        // Once the fourth animal's prompt is cleared, the cycle restarts at Wolf and the target
+        // Once the last animal's prompt is cleared, the cycle restarts at Wolf and the target
         // name is cleared.
-        if (i == 4 && !Health_Increasing_Animals_bool)
+        if (i == Health_Increasing_Animals.Length && !Health_Increasing_Animals_bool)
         {
             i = 0;
             Health_Increasing_Animals_name = string.Empty;
